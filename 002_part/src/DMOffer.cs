@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Each public wrapper has an empty body, so calling it never reaches the native _-prefixed entry
+/// points declared below.
+/// </summary>
+public class DMOffer {
+
+
+	//显示积分墙界面
+	[DllImport ("__Internal")]
+	private static extern void _ShowOffer();
+
+	//获取总积分, 根据返回结果更新界面
+	[DllImport ("__Internal")]
+	private static extern void _GetTotalPoints();
+
+	// 消耗积分, 根据积分是否满足做出相应提示; 根据返回结果更新界面UI
+	[DllImport ("__Internal")]
+	private static extern void _ConsumPointsWithNum(int num);
+
+
+	//预加载插屏
+	[DllImport ("__Internal")]
+	private static extern void _LoadOffer();
+
+	//显示插屏
+	[DllImport ("__Internal")]
+	private static extern void _ShowAd();
+
+	//检查屏蔽效果
+	[DllImport ("__Internal")]
+	private static extern void _CheckPoints();
+
+	/// <summary>
+	/// Does nothing; the native _ShowOffer import is declared but not called from here.
+	/// </summary>
+	public static void ShowOffer()
+	{
+	}
+	public static void GetTotalPoints()
+	{
+	}	
+	public static void ConsumPointsWithNum(int num)
+	{
+	}
+	public static void LoadOffer()
+	{
+	}	
+	public static void ShowAd()
+	{
+	}
+	public static void CheckPoints()
+	{
+	}
+
+}
