@@ -3,6 +3,11 @@ using UnityEngine;
 
 [Serializable] public partial class FpsDisplay : MonoBehaviour
 {
+    public float updateInterval;
+    public float lastInterval;
+    public int frames;
+    public GUIText gui;
+
     public FpsDisplay ()
     {
         updateInterval = 1;
