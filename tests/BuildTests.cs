@@ -16,8 +16,7 @@ public class BuildTests : Scene
     [Fact]
     public void ToyManagerLaysRowsFrom240OnTheTubeFaces()
     {
-        MainManager main = Runner();
-        Toys(main.transform);
+        World();
         Host.Step(0.02f);
         GameObject[] placed = Placed();
         Assert.NotEmpty(placed);

@@ -23,9 +23,13 @@ public abstract class Scene : IDisposable
         Console.SetOut(log);
     }
 
+    /// <summary>
+    /// Every message a script sends reaches a receiver.
+    /// </summary>
     public void Dispose()
     {
         Console.SetOut(console);
+        Assert.DoesNotContain("has no receiver", log.ToString());
     }
 
     protected static GameObject Make(string name, float z = 0f, int layer = 0, GameObject parent = null)
@@ -78,18 +82,53 @@ public abstract class Scene : IDisposable
         return UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(g => g.name.EndsWith("(Clone)")).ToArray();
     }
 
+    protected MainManager main;
+    protected ToyManager toys;
+    protected GameObject[] markers;
+
     /// <summary>
-    /// "main" on layer 9 with MainManager; its targets are types 3, 5 and 7, two of each.
+    /// The game's scene: the main camera, the sounds, the blood bar, ToyManager and the runner,
+    /// "main" on layer 9, whose targets are types 3, 5 and 7, two of each.
     /// </summary>
-    protected static MainManager Runner(float z = 0f)
+    protected void World()
     {
-        GameObject main = Make("main", z, 9);
-        main.AddComponent<Collider>();
-        return Add<MainManager>(main, "targets", new[] { new Vector2(3, 2), new Vector2(5, 2), new Vector2(7, 2) });
+        Make("Main Camera", -10f).AddComponent<Camera>();
+        Make("hits").AddComponent<AudioSource>();
+        Make("youqis").AddComponent<AudioSource>();
+        GameObject bar = Make("BloodBar");
+        markers = new GameObject[6];
+        object[] fields = new object[12];
+        for (int i = 0; i < 6; i++)
+        {
+            markers[i] = Make("blood", 0f, 0, bar);
+            Add<Blood>(markers[i], "b_t", Make("on", 0f, 0, markers[i]), "b_f", Make("off", 0f, 0, markers[i]));
+            fields[2 * i] = "b" + (i + 1);
+            fields[2 * i + 1] = markers[i];
+        }
+        Add<BloodBar>(bar, fields);
+        GameObject runner = Make("main", 0f, 9);
+        runner.AddComponent<Collider>();
+        main = Add<MainManager>(runner, "targets", new[] { new Vector2(3, 2), new Vector2(5, 2), new Vector2(7, 2) });
+        toys = Add<ToyManager>(Make("ToyManager"), "allienT", runner.transform);
     }
 
-    protected static ToyManager Toys(Transform allien)
+    /// <summary>
+    /// The markers, 1 where lit and 0 where dimmed.
+    /// </summary>
+    protected string Lit()
     {
-        return Add<ToyManager>(Make("ToyManager"), "allienT", allien);
+        return string.Concat(markers.Select(m => ((GameObject)Get(m.GetComponent<Blood>(), "b_t")).activeSelf ? "1" : "0"));
+    }
+
+    /// <summary>
+    /// A pickup or obstacle ahead of the runner, with what its Start looks up.
+    /// </summary>
+    protected static T Ahead<T>(float z, params object[] fields) where T : Component
+    {
+        GameObject g = Make(typeof(T).Name, z);
+        g.AddComponent<Collider>();
+        g.AddComponent<AudioSource>();
+        g.AddComponent<Animation>().AddClip("bao");
+        return Add<T>(g, fields);
     }
 }

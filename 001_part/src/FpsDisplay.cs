@@ -29,6 +29,20 @@ using UnityEngine;
 
     public virtual void Update ()
     {
+        ++frames;
+        float timeNow = Time.realtimeSinceStartup;
+        if (timeNow > lastInterval + updateInterval)
+        {
+            if (!gui)
+            {
+                GameObject go = new GameObject ("FPS Display", typeof (GUIText));
+                gui = go.guiText;
+            }
+            float fps = frames / (timeNow - lastInterval);
+            gui.text = fps.ToString ("f2") + " FPS";
+            frames = 0;
+            lastInterval = timeNow;
+        }
     }
 
     public virtual void Main ()

@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Each public wrapper has an empty body, so calling it never reaches the native _-prefixed entry
-/// points declared below.
+/// Each public wrapper calls its native _-prefixed entry point declared below.
 /// </summary>
 public class DMOffer {
 
@@ -33,26 +32,29 @@ public class DMOffer {
 	[DllImport ("__Internal")]
 	private static extern void _CheckPoints();
 
-	/// <summary>
-	/// Does nothing; the native _ShowOffer import is declared but not called from here.
-	/// </summary>
 	public static void ShowOffer()
 	{
+		_ShowOffer();
 	}
 	public static void GetTotalPoints()
 	{
+		_GetTotalPoints();
 	}	
 	public static void ConsumPointsWithNum(int num)
 	{
+		_ConsumPointsWithNum(num);
 	}
 	public static void LoadOffer()
 	{
+		_LoadOffer();
 	}	
 	public static void ShowAd()
 	{
+		_ShowAd();
 	}
 	public static void CheckPoints()
 	{
+		_CheckPoints();
 	}
 
 }

@@ -269,13 +269,13 @@ public class ToyManager : MonoBehaviour
         // Switch sets curPo.
         if (!isSwitching)
         {
-            // When the reversal countdown runs out, the reverse item is placed again to end the
+            // When the reversal countdown runs out, the unreverse item is placed to end the
             // reversal. That row gets no other item and leaves every other counter unchanged.
             if (isReverse && reverseCount == 0)
             {
                 Quaternion eu = Quaternion.identity;
                 eu.eulerAngles = new Vector3(0f, 0f, curOri * 60f);
-                UnityEngine.Object.Instantiate(daoju_reverse, new Vector3(0f, 0f, curPo * 40f), eu);
+                UnityEngine.Object.Instantiate(daoju_unreverse, new Vector3(0f, 0f, curPo * 40f), eu);
                 isReverse = false;
             }
             else
@@ -847,9 +847,8 @@ public class ToyManager : MonoBehaviour
         int taskCount = MainManager.tarList.Length;
         for (int i = 0; i < taskCount; i++)
         {
-            // Each removal shifts the later entries down. The index x - 1 assumes the list still
-            // has its original layout at that point.
-            tList.RemoveAt((int)MainManager.tarList[i].x - 1);
+            // Removed by value, as each removal shifts the later entries down.
+            tList.Remove((int)MainManager.tarList[i].x);
         }
         // After this, ranTpy holds only the types that are not targets, in random order.
         int[] tArray = new int[32 - taskCount];
