@@ -174,12 +174,7 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            Component c = Attach((Component)Activator.CreateInstance(type));
-            if (c is MonoBehaviour && activeInHierarchy && Host.objects.Contains(this))
-            {
-                ((MonoBehaviour)c).Wake();
-            }
-            return c;
+            return Host.Add(this, type);
         }
 
         public T GetComponent<T>() where T : Component

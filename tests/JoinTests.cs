@@ -31,7 +31,7 @@ public class JoinTests : Scene
     {
         World();
         GameObject rocket = Make("Rocket");
-        Add<BadCount>(rocket, "totalL", Make("total").AddComponent<UILabel>(), "curL", Make("cur").AddComponent<UILabel>());
+        Host.Add<BadCount>(rocket, "totalL", Make("total").AddComponent<UILabel>(), "curL", Make("cur").AddComponent<UILabel>());
         Ahead<HuoJian>(5f);
         Host.Run(10, 1f / 60f);
         Assert.Equal(140f, MainManager.speed);
@@ -55,9 +55,9 @@ public class JoinTests : Scene
         GameObject suo = Make("suo", 0f, 0, item);
         GameObject buyB = Make("buyB", 0f, 0, item);
         buyB.AddComponent<Collider>();
-        Add<ShopItem>(item, "suo", suo, "buyB", buyB);
+        Host.Add<ShopItem>(item, "suo", suo, "buyB", buyB);
         UISlider bar = Make("slider").AddComponent<UISlider>();
-        Add<Lock>(Make("lock", 0f, 0, item), "suoSlider", bar, "unL", Make("num").AddComponent<UILabel>(), "unlockNum", unlockNum);
+        Host.Add<Lock>(Make("lock", 0f, 0, item), "suoSlider", bar, "unL", Make("num").AddComponent<UILabel>(), "unlockNum", unlockNum);
         Host.Step(0.02f);
         Assert.Equal(!open, suo.activeSelf);
         Assert.Equal(open, buyB.GetComponent<Collider>().enabled);

@@ -43,22 +43,6 @@ public abstract class Scene : IDisposable
         return g;
     }
 
-    /// <summary>
-    /// Adds a component with its fields set before Awake, as a scene file does.
-    /// </summary>
-    protected static T Add<T>(GameObject g, params object[] fields) where T : Component
-    {
-        bool on = g.activeSelf;
-        g.SetActive(false);
-        T c = g.AddComponent<T>();
-        for (int i = 0; i < fields.Length; i += 2)
-        {
-            Host.Set(c, (string)fields[i], fields[i + 1]);
-        }
-        g.SetActive(on);
-        return c;
-    }
-
     protected static object Get(object o, string field)
     {
         return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -101,15 +85,15 @@ public abstract class Scene : IDisposable
         for (int i = 0; i < 6; i++)
         {
             markers[i] = Make("blood", 0f, 0, bar);
-            Add<Blood>(markers[i], "b_t", Make("on", 0f, 0, markers[i]), "b_f", Make("off", 0f, 0, markers[i]));
+            Host.Add<Blood>(markers[i], "b_t", Make("on", 0f, 0, markers[i]), "b_f", Make("off", 0f, 0, markers[i]));
             fields[2 * i] = "b" + (i + 1);
             fields[2 * i + 1] = markers[i];
         }
-        Add<BloodBar>(bar, fields);
+        Host.Add<BloodBar>(bar, fields);
         GameObject runner = Make("main", 0f, 9);
         runner.AddComponent<Collider>();
-        main = Add<MainManager>(runner, "targets", new[] { new Vector2(3, 2), new Vector2(5, 2), new Vector2(7, 2) });
-        toys = Add<ToyManager>(Make("ToyManager"), "allienT", runner.transform);
+        main = Host.Add<MainManager>(runner, "targets", new[] { new Vector2(3, 2), new Vector2(5, 2), new Vector2(7, 2) });
+        toys = Host.Add<ToyManager>(Make("ToyManager"), "allienT", runner.transform);
     }
 
     /// <summary>
@@ -129,6 +113,6 @@ public abstract class Scene : IDisposable
         g.AddComponent<Collider>();
         g.AddComponent<AudioSource>();
         g.AddComponent<Animation>().AddClip("bao");
-        return Add<T>(g, fields);
+        return Host.Add<T>(g, fields);
     }
 }

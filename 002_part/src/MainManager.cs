@@ -47,6 +47,7 @@ public class MainManager : MonoBehaviour {
 	}
 	
 	void Hurt () {
+		Debug.Log("Hurt");
 		if (blood > 0) {
 			blood--;
 		}
@@ -56,20 +57,24 @@ public class MainManager : MonoBehaviour {
 	
 	//齿轮
 	void ChiLun () {
+		Debug.Log("ChiLun");
 		Hurt();
 	}
 	
 	//油漆
 	void Splash () {
+		Debug.Log("Splash");
 		Hurt();
 	}
 	
 	void AddGold (int g) {
+		Debug.Log("AddGold");
 		gold += g;
 	}
 	
 	//计时道具: 慢动作3秒
 	void HitDaoju (int typ) {
+		Debug.Log("HitDaoju");
 		Time.timeScale = 0.5f;
 		Invoke("EndSlow", 3f);
 	}
@@ -80,6 +85,7 @@ public class MainManager : MonoBehaviour {
 	
 	//跳板: rows start again ahead of the runner once it lands
 	void Jump () {
+		Debug.Log("Jump");
 		toyManager.SendMessage("StartSwitch");
 		Invoke("Land", 1.5f);
 	}
@@ -90,6 +96,7 @@ public class MainManager : MonoBehaviour {
 	
 	//火箭
 	void HuoJian () {
+		Debug.Log("HuoJian");
 		speed = runSpeed * 2f;
 		Jump();
 		Invoke("EndHuoJian", 3f);
@@ -100,10 +107,12 @@ public class MainManager : MonoBehaviour {
 	}
 	
 	void Reverse () {
+		Debug.Log("Reverse");
 		isReverse = true;
 	}
 	
 	void Unreverse () {
+		Debug.Log("Unreverse");
 		isReverse = false;
 	}
 }
