@@ -9,21 +9,23 @@ public class JoinTests : Scene
     public void DiamondAddsItsGoldToTheRunner()
     {
         World();
-        Ahead<zhuanshi>(5f, "g", 5);
+        zhuanshi diamond = Ahead<zhuanshi>(5f, "g", 5);
         Host.Run(10, 1f / 60f);
         Assert.Equal(5, main.gold);
+        Assert.Equal(100f, diamond.transform.position.x);
     }
 
     [Fact]
     public void MonsterHurtsTheRunnerAndDimsAMarker()
     {
         World();
-        Ahead<guai>(5f);
+        guai monster = Ahead<guai>(5f);
         Host.Step(1f / 60f);
         Assert.Equal("111000", Lit());
         Host.Run(10, 1f / 60f);
         Assert.Equal(2, main.blood);
         Assert.Equal("110000", Lit());
+        Assert.True(monster.animation.IsPlaying("bao"));
     }
 
     [Fact]
@@ -32,9 +34,10 @@ public class JoinTests : Scene
         World();
         GameObject rocket = Make("Rocket");
         Host.Add<BadCount>(rocket, "totalL", Make("total").AddComponent<UILabel>(), "curL", Make("cur").AddComponent<UILabel>());
-        Ahead<HuoJian>(5f);
+        HuoJian pickup = Ahead<HuoJian>(5f);
         Host.Run(10, 1f / 60f);
         Assert.Equal(140f, MainManager.speed);
+        Assert.Equal(1000f, pickup.transform.position.y);
         GameObject[] before = Placed();
         Host.Run(90, 1f / 60f);
         GameObject[] fresh = Placed().Except(before).ToArray();
@@ -57,8 +60,10 @@ public class JoinTests : Scene
         buyB.AddComponent<Collider>();
         Host.Add<ShopItem>(item, "suo", suo, "buyB", buyB);
         UISlider bar = Make("slider").AddComponent<UISlider>();
-        Host.Add<Lock>(Make("lock", 0f, 0, item), "suoSlider", bar, "unL", Make("num").AddComponent<UILabel>(), "unlockNum", unlockNum);
+        UILabel label = Make("num").AddComponent<UILabel>();
+        Host.Add<Lock>(Make("lock", 0f, 0, item), "suoSlider", bar, "unL", label, "unlockNum", unlockNum);
         Host.Step(0.02f);
+        Assert.Equal(unlockNum.ToString(), label.text);
         Assert.Equal(!open, suo.activeSelf);
         Assert.Equal(open, buyB.GetComponent<Collider>().enabled);
         Assert.Equal(slider, bar.sliderValue);

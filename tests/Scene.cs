@@ -20,6 +20,7 @@ public abstract class Scene : IDisposable
     {
         Host.Clear();
         PublicData.isGameSus = false;
+        ToyManager.curLevel = 0;
         Console.SetOut(log);
     }
 
@@ -107,12 +108,30 @@ public abstract class Scene : IDisposable
     /// <summary>
     /// A pickup or obstacle ahead of the runner, with what its Start looks up.
     /// </summary>
-    protected static T Ahead<T>(float z, params object[] fields) where T : Component
+    protected static Component Ahead(Type type, float z, params object[] fields)
     {
-        GameObject g = Make(typeof(T).Name, z);
+        GameObject g = Make(type.Name, z);
         g.AddComponent<Collider>();
         g.AddComponent<AudioSource>();
         g.AddComponent<Animation>().AddClip("bao");
-        return Host.Add<T>(g, fields);
+        Component c = g.AddComponent(type);
+        for (int i = 0; i < fields.Length; i += 2)
+        {
+            Host.Set(c, (string)fields[i], fields[i + 1]);
+        }
+        return c;
+    }
+
+    protected static T Ahead<T>(float z, params object[] fields) where T : Component
+    {
+        return (T)Ahead(typeof(T), z, fields);
+    }
+
+    /// <summary>
+    /// How many times the game logged that line.
+    /// </summary>
+    protected int Logged(string line)
+    {
+        return log.ToString().Split('\n').Count(l => l.Trim() == line);
     }
 }
