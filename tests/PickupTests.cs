@@ -82,14 +82,20 @@ public class PickupTests : Scene
         Men men = Ahead<Men>(5f);
         men.animation.AddClip("open");
         Men_s trigger = Make("Men_s", 5f, 0, Make("frame", 5f, 0, men.gameObject)).AddComponent<Collider>().gameObject.AddComponent<Men_s>();
-        Men2 men2 = Ahead<Men2>(30f);
-        Make("Men_s", 30f, 0, Make("frame", 30f, 0, men2.gameObject)).AddComponent<Collider>().gameObject.AddComponent<Men_s>();
-        Host.Run(30, frame);
+        Host.Run(25, frame);
         Assert.True(men.animation.IsPlaying("bao"));
         Assert.Equal(0.7f, men.animation["bao"].speed);
         Assert.False(men.collider.enabled || trigger.collider.enabled);
         Assert.True(GameObject.Find("hits").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(15f, men.transform.position.z, 3);
+        Assert.Equal(2, main.blood);
+
+        GameObject.Find("hits").name = "first hits";
+        AudioSource hits = Make("hits").AddComponent<AudioSource>();
+        Men2 men2 = Ahead<Men2>(30f);
+        Make("Men_s", 30f, 0, Make("frame", 30f, 0, men2.gameObject)).AddComponent<Collider>().gameObject.AddComponent<Men_s>();
+        Host.Run(20, frame);
+        Assert.True(hits.isPlaying);
         Assert.Equal(1, main.blood);
         Assert.True(men2.animation.IsPlaying("bao"));
         Assert.Equal(30f, men2.transform.position.z);

@@ -55,14 +55,19 @@ public class UiTests : Scene
             bar.SendMessage("SetBloodNum", n);
             Assert.Equal(Enumerable.Range(0, 6).Select(i => i < n ? i * 80f : -1f), markers.Select(m => m.transform.localPosition.x));
         }
-        for (int n = 6; n >= 0; n--)
+        for (int n = 0; n <= 6; n++)
         {
-            bar.SendMessage("SetBlood", n);
-            Assert.Equal(new string('1', n) + new string('0', 6 - n), Lit());
+            foreach (int from in new[] { 0, 6 })
+            {
+                bar.SendMessage("SetBlood", from);
+                bar.SendMessage("SetBlood", n);
+                Assert.Equal(new string('1', n) + new string('0', 6 - n), Lit());
+            }
         }
+        bar.SendMessage("SetBlood", 2);
         bar.SendMessage("SetBlood", 7);
         bar.SendMessage("SetBlood", -1);
-        Assert.Equal("000000", Lit());
+        Assert.Equal("110000", Lit());
         bar.SendMessage("ResetBlood", 2);
         Assert.Equal("111111", Lit());
     }
