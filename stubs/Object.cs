@@ -26,10 +26,6 @@ namespace UnityEngine
         /// </summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            if (!original)
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy = ((GameObject)original).Clone(map, original.name + "(Clone)");
             foreach (Object part in map.Values)
