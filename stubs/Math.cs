@@ -14,7 +14,16 @@ namespace UnityEngine
             this.z = z;
         }
 
-        internal float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+        public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+
+        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+
+        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+        {
+            Vector3 d = target - current;
+            float m = d.magnitude;
+            return m <= maxDistanceDelta ? target : current + d / m * maxDistanceDelta;
+        }
 
         internal static Vector3 Cross(Vector3 a, Vector3 b)
         {

@@ -179,5 +179,8 @@ public class UiTests : Scene
         Assert.Equal(0.5f, cam.position.x);
         Host.Run(30, 1f / 60f);
         Assert.Equal(new Vector3(0f, 0f, -10f), cam.position);
+        main.GetComponent<MainManager>().StartCoroutine(cam.gameObject.ShakePo(new Vector3(1f, 0f, 0f), 1f));
+        Host.Run(15, 0.02f);
+        Assert.Equal(0f, cam.position.x, 4);
     }
 }

@@ -9,7 +9,7 @@ public static class ShakeCamera
     //扩展方法提供抖动
     public static IEnumerator ShakePo(this GameObject ca, Vector3 range, float t) {
         // The original amplitudes stay fixed here so each step can shrink range by one tenth of
-        // its starting size.
+        // its starting size, down to zero and no further.
         float x = range.x, y = range.y, z = range.z;
         float factorX = 1, factorY = -1, factorZ = 1;
 
@@ -28,7 +28,7 @@ public static class ShakeCamera
             factorX *= -1;
             factorY *= -1;
             factorZ *= -1;
-            range = range - new Vector3(x / 10, y / 10, z / 10);
+            range = Vector3.MoveTowards(range, Vector3.zero, new Vector3(x, y, z).magnitude / 10);
             yield return new WaitForSeconds(0.02f);
         }
         yield return null;
