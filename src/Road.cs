@@ -2,19 +2,19 @@ using UnityEngine;
 
 public class Road : MonoBehaviour
 {
-    private GameObject allen;
+    private GameObject roadManager;
     private bool isSend;
 
     void Start()
     {
-        allen = GameObject.Find("RoadManager");
+        roadManager = GameObject.Find("RoadManager");
     }
 
     void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.layer == 13 && !isSend)
         {
-            allen.SendMessage("AddRoad");
+            roadManager.SendMessage("AddRoad");
             // Destroy waits until frame end, so this flag blocks repeat triggers meanwhile.
             isSend = true;
             Destroy(this.gameObject);

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Road_Toy : MonoBehaviour
 {	
-	private GameObject allen;
+	private GameObject toyManager;
 	private bool isSend;
 	
 	void Start()
 	{	
-		allen = GameObject.Find("ToyManager");
+		toyManager = GameObject.Find("ToyManager");
 	}
 
 	void OnTriggerEnter(Collider other)
@@ -15,7 +15,7 @@ public class Road_Toy : MonoBehaviour
 		if (other.gameObject.layer == 13 && !isSend)
 		{
 			// Calls AddToy by name, so ToyManager must define that method.
-			allen.SendMessage("AddToy");
+			toyManager.SendMessage("AddToy");
 			isSend = true;
 			Destroy(this.gameObject);
 		}

@@ -131,7 +131,7 @@ public class ToyManager : MonoBehaviour
     /// This is the shuffled list of non-target toy types, read in a cycle by cur_ranCount. It is
     /// rebuilt by IniRanTyp on every start or switch.
     /// </summary>
-    private int[] ranTpy;
+    private int[] ranTyp;
     private int cur_ranCount;
     private int max_ranCount;
 
@@ -385,7 +385,7 @@ public class ToyManager : MonoBehaviour
                             // Plain toys cycle through the shuffled non-target list. This cursor
                             // is shared with AddTGroup, so groups use up entries from the same
                             // sequence.
-                            AddT(ranTpy[cur_ranCount], curPo, curOri);
+                            AddT(ranTyp[cur_ranCount], curPo, curOri);
                             cur_ranCount++;
                             if (cur_ranCount > max_ranCount)
                             {
@@ -429,7 +429,7 @@ public class ToyManager : MonoBehaviour
                     index++;
                 }
                 
-                AddT(ranTpy[cur_ranCount], curPo, ranOriList[index]);
+                AddT(ranTyp[cur_ranCount], curPo, ranOriList[index]);
                 cur_ranCount++;
                 if (cur_ranCount > max_ranCount)
                 {
@@ -850,13 +850,13 @@ public class ToyManager : MonoBehaviour
             // Removed by value, as each removal shifts the later entries down.
             tList.Remove((int)MainManager.tarList[i].x);
         }
-        // After this, ranTpy holds only the types that are not targets, in random order.
+        // After this, ranTyp holds only the types that are not targets, in random order.
         int[] tArray = new int[32 - taskCount];
         for (int i = 0; i < 32 - taskCount; i++)
         {
             tArray[i] = tList[i];
         }
-        ranTpy = RandomSort(tArray);
+        ranTyp = RandomSort(tArray);
         cur_ranCount = 0;
         // This is the last valid index, not a count. For example, 3 targets leave 29 types, so the
         // index runs 0 to 28 and then wraps to 0.

@@ -84,7 +84,7 @@ public class JoinTests : Scene
     {
         World();
         Host.Step(0.02f);
-        int[] plain = (int[])Get(toys, "ranTpy");
+        int[] plain = (int[])Get(toys, "ranTyp");
         Assert.Equal(Enumerable.Range(1, 32).Except(new[] { 3, 5, 7 }), plain.OrderBy(t => t));
     }
 
