@@ -19,9 +19,8 @@ public  class DataBinding : MonoBehaviour {
     //根据键取值
     public static int GetInt(string name)
     {
-        // TryParse overwrites this with 0 on failure, so a missing or unreadable entry returns 0,
-        // not -1000.
-        int value = -1000;
+        // TryParse gives 0 on failure, so a missing or unreadable entry returns 0.
+        int value;
         string nameString = StringEncryption.EncryptDES(name, keyString);
         
         //解密

@@ -19,7 +19,7 @@ public class Lock : MonoBehaviour {
 		}else {
 			Send(false);
 			// For example, 40 stars out of 100 gives a slider value of 0.4.
-			suoSlider.sliderValue = (float)xn/(float)unlockNum;
+			suoSlider.sliderValue = (float)xn/unlockNum;
 		}
 	}
 	

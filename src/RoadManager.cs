@@ -40,8 +40,7 @@ public class RoadManager : MonoBehaviour
     {
         // Each prefab serves forty consecutive segments, cycling every 400: curPo 10 gives 0, 45
         // gives 1, 410 gives 0 again.
-        int my_random_number = curPo % 400 / 40;
-        AddR(my_random_number);
+        AddR(curPo % 400 / 40);
 
         ++curPo;
     }

@@ -8,9 +8,8 @@ public static class ShakeCamera
 {
     //扩展方法提供抖动
     public static IEnumerator ShakePo(this GameObject ca, Vector3 range, float t) {
-        // The original amplitudes stay fixed here so each step can shrink range by one tenth of
-        // its starting size, down to zero and no further.
-        float x = range.x, y = range.y, z = range.z;
+        // Each step shrinks range by one tenth of its starting size, down to zero and no further.
+        float step = range.magnitude / 10;
         float factorX = 1, factorY = -1, factorZ = 1;
 
         Vector3 curP = ca.transform.localPosition;
@@ -28,7 +27,7 @@ public static class ShakeCamera
             factorX *= -1;
             factorY *= -1;
             factorZ *= -1;
-            range = Vector3.MoveTowards(range, Vector3.zero, new Vector3(x, y, z).magnitude / 10);
+            range = Vector3.MoveTowards(range, Vector3.zero, step);
             yield return new WaitForSeconds(0.02f);
         }
         yield return null;

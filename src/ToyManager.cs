@@ -928,10 +928,7 @@ public class ToyManager : MonoBehaviour
     private void Switch()
     {
         isSwitching = false;
-        int num = 8;
-        // The starting value of 8 is always overwritten here, so only speed / 7 and the floor of 6
-        // matter.
-        num = (int)(MainManager.speed / 7f);
+        int num = (int)(MainManager.speed / 7f);
         if (num < 6)
         {
             num = 6;
